@@ -1,0 +1,2 @@
+// A stand-in for the MobileNativePopups plugin: its namespace alone, which menu.cs imports and calls none of.
+namespace MobileNativePopups { }
