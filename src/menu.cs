@@ -55,9 +55,9 @@ public class menu : MonoBehaviour {
 	/// returning a string.
 	/// </summary>
 	string GetChannel(){ 
-		var jc = new AndroidJavaClass ("com.unity3d.player.UnityPlayer"); 
-		var jo = jc.GetStatic<AndroidJavaObject> ("currentActivity"); 
-		return  jo.Call<string> ("GetChannel"); 
+		using (var jc = new AndroidJavaClass ("com.unity3d.player.UnityPlayer")) 
+		using (var jo = jc.GetStatic<AndroidJavaObject> ("currentActivity")) 
+			return  jo.Call<string> ("GetChannel"); 
 	}
 	// promote
 	private string llkStarId = "LLK_STAR_APP_ID";
