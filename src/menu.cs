@@ -27,7 +27,7 @@ public class menu : MonoBehaviour {
 			Config.sharedConfig = new Config ();
 			Config.sharedConfig.Channel = "None";
 		}
-		if ((!started))
+		if (!started)
 		{
 			Config.sharedConfig.Channel = GetChannel ();
 			Umeng.Analytics.StartWithAppKeyAndChannelId ("YOUR_UMENG_APP_KEY", Config.sharedConfig.Channel);
@@ -36,7 +36,7 @@ public class menu : MonoBehaviour {
 		}
 		// Near 16:10 screens only, such as 1280x800 (ratio 1.6), the Next button is moved to line
 		// up horizontally with the music button.
-		if (Mathf.Abs((float)Screen.width / (float)Screen.height - 1.6f) < 0.1)
+		if (Mathf.Abs((float)Screen.width / Screen.height - 1.6f) < 0.1)
 		{
 			GameObject.Find ("Next").transform.position = new Vector3 (
 				GameObject.Find ("MusicButton").transform.position.x,
